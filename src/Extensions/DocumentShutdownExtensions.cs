@@ -27,7 +27,7 @@ public static class DocumentShutdownExtensions
 		// called as usual.
 		if (!ShutdownBlockReasonCreate(interopHelper.Handle, message))
 		{
-			var ex = Marshal.GetExceptionForHR(Marshal.GetLastWin32Error());
+			var ex = Marshal.GetExceptionForHR(Marshal.GetHRForLastWin32Error());
 			var errorString = String.Empty;
 			if (ex is not null)
 				errorString = ex.Message;

@@ -1,0 +1,7 @@
+namespace IDEA.UI.Models.ViewRestoring;
+
+public enum SessionType
+{
+	Load,
+	Store,
+}
