@@ -24,9 +24,9 @@ public static class AdornerExtensions
 		Clear(adornerLayer, frameworkElement);
 	}
 
-	private static void Clear(AdornerLayer AdornerLayer, FrameworkElement frameworkElement)
+	private static void Clear(AdornerLayer adornerLayer, FrameworkElement frameworkElement)
 	{
-		var adorners = AdornerLayer.GetAdorners(frameworkElement);
+		var adorners = adornerLayer.GetAdorners(frameworkElement);
 
 		// GetAdorners returns null rather than an empty array when the element has no adorners.
 		if (adorners == null)
@@ -34,7 +34,7 @@ public static class AdornerExtensions
 
 		foreach (var adorner in adorners)
 		{
-			AdornerLayer.Remove(adorner);
+			adornerLayer.Remove(adorner);
 		}
 	}
 }
