@@ -131,10 +131,10 @@ public static class ViewRestorer
 			{
 				var deserializer = new XmlSerializer(typeof(Profile));
 				// XmlSerializer throws if the file does not match Profile.
-				var deserilizedProfile = deserializer.Deserialize(fileStream) as Profile;
-				if (deserilizedProfile is not null)
+				var deserializedProfile = deserializer.Deserialize(fileStream) as Profile;
+				if (deserializedProfile is not null)
 				{
-					SessionData = deserilizedProfile;
+					SessionData = deserializedProfile;
 				}
 			}
 		}
