@@ -35,6 +35,6 @@ public class DispatcherUtilities
 			return;
 
 		// Blocks the caller until the action has run on the UI thread.
-		dispatcher.Invoke(() => action(), priority, cancellationToken ?? CancellationToken.None);
+		dispatcher.Invoke(action, priority, cancellationToken ?? CancellationToken.None);
 	}
 }
